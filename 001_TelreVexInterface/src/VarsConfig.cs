@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Linq.Expressions;
+using System.Web.UI.WebControls;
+
+namespace TelreVex.Interface
+{
+    [Serializable]
+    public class VarsConfig : CollectionBase
+    {
+        public VarsConfig() : base() {}
+        /// <summary>
+        /// Duplicate names are allowed, but the indexer only ever finds the first one.
+        /// </summary>
+        public int Add(VarConfig c) { return base.List.Add(c); }
+        public void Remove(VarConfig c) { base.List.Remove(c); }
+        /// <summary>
+        /// The lookup ignores case and surrounding spaces and returns the first match or null; a
+        /// VarConfig whose Nome is null throws here.
+        /// </summary>
+        public VarConfig this[string Nome]
+        {
+            get
+            {
+                VarConfig founded = null;
+                foreach (VarConfig u in base.List)
+                {
+                    if (u.Nome.Trim().ToLower() == Nome.Trim().ToLower())
+                    {
+                        founded = u;
+                        break;
+                    }
+                }
+
+                return founded;
+            }
+        }
+    }
+}
