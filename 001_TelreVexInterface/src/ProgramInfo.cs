@@ -1,0 +1,9 @@
+using System;
+
+namespace TelreVex.Interface
+{
+    [Serializable]
+    public class ProgramInfo
+    {
+    }
+}
