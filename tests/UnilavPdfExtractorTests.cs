@@ -85,6 +85,7 @@ namespace TelreVex.Tests
         {
             UnilavData data = new UnilavData();
             data.Sezione8DatiInvio["2 Data invio"] = "05/03/2026";
+            data.Sezione8DatiInvio["...Note"] = "NESSUNA";
             string xmlPath = Path.GetTempFileName();
 
             mExtractor.GenerateXml(data, xmlPath);
@@ -94,6 +95,7 @@ namespace TelreVex.Tests
             XElement invio = root.Element("Sezione8DatiInvio").Element("_2_Data_invio");
             Assert.Equal("2 Data invio", (string)invio.Attribute("Label"));
             Assert.Equal("05/03/2026", invio.Value);
+            Assert.Equal("NESSUNA", root.Element("Sezione8DatiInvio").Element("_...Note").Value);
             Assert.Single(root.Elements());
         }
 

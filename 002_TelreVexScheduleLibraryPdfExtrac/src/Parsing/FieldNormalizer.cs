@@ -47,8 +47,8 @@ namespace TelreVex.ScheduleLibrary.PdfExtractor.Parsing
             // Rimuove caratteri non validi per XML
             name = Regex.Replace(name, @"[^\w\.]", "");
 
-            // Se inizia con un numero, aggiunge un prefisso
-            if (name.Length > 0 && char.IsDigit(name[0]))
+            // Se inizia con un numero o un punto, aggiunge un prefisso
+            if (name.Length > 0 && (char.IsDigit(name[0]) || name[0] == '.'))
             {
                 // XML names cannot start with a digit, so "2 Data" becomes "_2_Data".
                 name = "_" + name;
