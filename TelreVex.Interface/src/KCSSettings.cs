@@ -209,9 +209,9 @@ namespace TelreVex.Interface
                     // Only top-level files are checked; subfolders and their contents are left
                     // alone.
                     string[] files = Directory.GetFiles(mPathTmp);
-                    foreach (string fis in files)
+                    foreach (string file in files)
                     {
-                        FileInfo fi = new FileInfo(fis);
+                        FileInfo fi = new FileInfo(file);
                         // Age is measured from the creation time; a file that was created long ago
                         // but written recently is still deleted.
                         if (DateTime.Now.Subtract(fi.CreationTime) > new TimeSpan(0, 20, 0))

@@ -23,17 +23,17 @@ namespace TelreVex.Interface
         {
             get
             {
-                VarConfig founded = null;
-                foreach (VarConfig u in base.List)
+                VarConfig found = null;
+                foreach (VarConfig c in base.List)
                 {
-                    if (u.Nome.Trim().ToLower() == Nome.Trim().ToLower())
+                    if (c.Nome.Trim().ToLower() == Nome.Trim().ToLower())
                     {
-                        founded = u;
+                        found = c;
                         break;
                     }
                 }
 
-                return founded;
+                return found;
             }
         }
     }
